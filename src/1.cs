@@ -37,7 +37,9 @@ tdRunning=System.Threading.Thread.CurrentThread;
 b4pdir=System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
 cPPC="true";
 // CodeBase yields a URI, so the directory begins with "file:\" and those six characters are
-// stripped. cPPC becomes "false" only when that prefix is present and the OS is not Windows CE.
+// stripped, or under Mono with "file:" before a rooted path and those five are. cPPC becomes
+// "false" only when the "file:\" prefix is present and the OS is not Windows CE.
+if(b4pdir.StartsWith("file:/"))b4pdir=b4pdir.Remove(0,5);
 if(b4pdir.StartsWith("file:\\"))
 {b4pdir=b4pdir.Remove(0,6);
 if(System.Environment.OSVersion.Platform!=PlatformID.WinCE)
