@@ -86,6 +86,8 @@ namespace Dbasic.EnhancedControls
 				main.mainForm=this;
 			main.shownForm=this;
 			Show();
+			// Under Mono a menu bar takes its height from the client area once the form is shown, so
+			// the client area is sized again to hold the whole layout.
 			ClientSize=new Size(480,535);
 			Activate();
 		}

@@ -148,7 +148,8 @@ public class ProgramTests
 			Assert.Equal(" #15",Label(app,15));
 			page1.Close();
 			Assert.False(page1.Visible);
-			Pick(app,2,2);
+			((DataTable)((DataGrid)app.htControls["__main_table1"]).DataSource).DefaultView.Sort="name_tejary DESC";
+			Pick(app,0,2);
 			Assert.True(page1.Visible);
 			Assert.Equal("Zinc #1",Label(app,1));
 		});
