@@ -35,7 +35,7 @@ namespace Dbasic.EnhancedControls
 		/// </summary>
 		public void AddEvents(IEnhancedControl control,string name)
 		{
-			foreach(string subName in new ArrayList(main.htSubs.Keys))
+			foreach(string subName in main.htSubs.Keys)
 				if(subName.StartsWith(name+"_"))
 					control.AddRunTimeEvent(subName.Substring(name.Length+1),subName);
 		}
