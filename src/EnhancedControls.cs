@@ -59,14 +59,18 @@ namespace Dbasic.EnhancedControls
 
 	public class CEnhancedForm : Form, IEnhancedControl
 	{
+		/// <summary>
+		/// The client area that initialize() lays the controls out in.
+		/// </summary>
+		static readonly Size layoutSize=new Size(480,535);
 		b4p main;
 		public string name;
 		public Graphics graphics;
 		public CEnhancedForm(b4p main)
 		{
 			this.main=main;
-			ClientSize=new Size(480,535);
-			BackgroundImage=new Bitmap(480,535);
+			ClientSize=layoutSize;
+			BackgroundImage=new Bitmap(layoutSize.Width,layoutSize.Height);
 			graphics=Graphics.FromImage(BackgroundImage);
 		}
 		public void AddEvents()
@@ -88,7 +92,7 @@ namespace Dbasic.EnhancedControls
 			Show();
 			// Under Mono a menu bar takes its height from the client area once the form is shown, so
 			// the client area is sized again to hold the whole layout.
-			ClientSize=new Size(480,535);
+			ClientSize=layoutSize;
 			Activate();
 		}
 		/// <summary>
