@@ -374,9 +374,11 @@ for(i=1M.ToString(cul);double.Parse(i,cul)<=15;i=(double.Parse(i,cul) + 1D).ToSt
 }
 htStreams.Add("_main_c1",new CStreamReader(System.IO.Path.Combine(b4pdir,"Titles.txt"),System.Text.Encoding.UTF8));
 iLine=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();Ln=iLine==null ? "@eof@":iLine;
-// LCompareEqual is true when the first line is empty or exactly "0". Either case ends the read
-// with all captions left blank.
+// LCompareEqual is true when the first line is empty or exactly "0". Either case closes the file
+// and ends the read with all captions left blank.
 if(LCompareEqual(Ln,"0")){
+((IStream)htStreams["_main_c1"]).Close();
+htStreams.Remove("_main_c1");
 return "";
 }for(i=1M.ToString(cul);double.Parse(i,cul)<=15;i=(double.Parse(i,cul) + 1D).ToString(cul)){
 ((string[])var__main_gemfields)[(int)double.Parse(i,cul)]= (__left=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine())==null ? "@eof@":__left;

@@ -193,6 +193,7 @@ public class ProgramTests
 		WriteFiles("0\n"+titles,15,"Aspirin");
 		Start(app =>
 		{
+			Assert.Empty(app.htStreams);
 			Pick(app,0,1);
 			Assert.Equal("Aspirin",Label(app,1));
 		});
