@@ -1,5 +1,5 @@
 // Stand-in for the outside SQLite library B4PSQL, which can't be had here: only the members that
-// src/1.cs calls, written from its callers. The SQL itself goes to Mono.Data.Sqlite.
+// src/b4p.cs calls, written from its callers. The SQL itself goes to Mono.Data.Sqlite.
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
 // Stand-in for the outside form library FormLib, which can't be had here: only the members that
-// src/1.cs calls, written from its callers.
+// src/b4p.cs calls, written from its callers.
 using System.Windows.Forms;
 
 namespace FormLib
