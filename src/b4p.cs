@@ -200,40 +200,23 @@ var__main_path="/SD-MMC CARD/pocketdrugs/";
 var__main_gemfields=new string[17];
 return "";
 }private string __main_table1_selectionchanged(string var__main_colname,string var__main_row){
-// One-element holders let each caption be read once and tested for null inside a single
-// expression.
-string[] __leftOp1=new string[1];
-string[] __leftOp2=new string[1];
-string[] __leftOp3=new string[1];
-string[] __leftOp4=new string[1];
-string[] __leftOp5=new string[1];
-string[] __leftOp6=new string[1];
-string[] __leftOp7=new string[1];
-string[] __leftOp8=new string[1];
-string[] __leftOp9=new string[1];
-string[] __leftOp10=new string[1];
-string[] __leftOp11=new string[1];
-string[] __leftOp12=new string[1];
-string[] __leftOp13=new string[1];
-string[] __leftOp14=new string[1];
-string[] __leftOp15=new string[1];
 try{
-((System.Windows.Forms.Control)__main_frmdata).Text=(string)__main_table1.GetCell("name_tejary",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true);
-((System.Windows.Forms.Control)__main_label1).Text=(string)__main_table1.GetCell("name_tejary",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp1[0]=((string[])var__main_gemfields)[1])==null?"":__leftOp1[0]);
-((System.Windows.Forms.Control)__main_label2).Text=(string)__main_table1.GetCell("goroh_daroei",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp3[0]=((string[])var__main_gemfields)[2])==null?"":__leftOp3[0]);
-((System.Windows.Forms.Control)__main_label3).Text=(string)__main_table1.GetCell("goroh_darmani",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp5[0]=((string[])var__main_gemfields)[3])==null?"":__leftOp5[0]);
-((System.Windows.Forms.Control)__main_label4).Text=(string)__main_table1.GetCell("name_farsi",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp7[0]=((string[])var__main_gemfields)[4])==null?"":__leftOp7[0]);
-((System.Windows.Forms.Control)__main_label5).Text=(string)__main_table1.GetCell("shekl_daroei",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp9[0]=((string[])var__main_gemfields)[5])==null?"":__leftOp9[0]);
-((System.Windows.Forms.Control)__main_label6).Text=(string)__main_table1.GetCell("masraf_hamelegi",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp11[0]=((string[])var__main_gemfields)[6])==null?"":__leftOp11[0]);
-((System.Windows.Forms.Control)__main_label7).Text=(string)__main_table1.GetCell("mavared_masraf",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp13[0]=((string[])var__main_gemfields)[7])==null?"":__leftOp13[0]);
-((System.Windows.Forms.Control)__main_label8).Text=(string)__main_table1.GetCell("mizan_masraf",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp15[0]=((string[])var__main_gemfields)[8])==null?"":__leftOp15[0]);
-((System.Windows.Forms.Control)__main_label9).Text=(string)__main_table1.GetCell("mavared_mane",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp2[0]=((string[])var__main_gemfields)[9])==null?"":__leftOp2[0]);
-((System.Windows.Forms.Control)__main_label10).Text=(string)__main_table1.GetCell("avarez_janebi",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp4[0]=((string[])var__main_gemfields)[10])==null?"":__leftOp4[0]);
-((System.Windows.Forms.Control)__main_label11).Text=(string)__main_table1.GetCell("tavajohat",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp6[0]=((string[])var__main_gemfields)[11])==null?"":__leftOp6[0]);
-((System.Windows.Forms.Control)__main_label12).Text=(string)__main_table1.GetCell("amozesh",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp8[0]=((string[])var__main_gemfields)[12])==null?"":__leftOp8[0]);
-((System.Windows.Forms.Control)__main_label13).Text=(string)__main_table1.GetCell("description",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp10[0]=((string[])var__main_gemfields)[13])==null?"":__leftOp10[0]);
-((System.Windows.Forms.Control)__main_label14).Text=(string)__main_table1.GetCell("sharayet_negah",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp12[0]=((string[])var__main_gemfields)[14])==null?"":__leftOp12[0]);
-((System.Windows.Forms.Control)__main_label15).Text=(string)__main_table1.GetCell("nokte",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+((System.String)(__leftOp14[0]=((string[])var__main_gemfields)[15])==null?"":__leftOp14[0]);
+__main_frmdata.Text=__main_table1.GetCell("name_tejary",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true);
+__main_label1.Text=__main_table1.GetCell("name_tejary",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[1]??"");
+__main_label2.Text=__main_table1.GetCell("goroh_daroei",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[2]??"");
+__main_label3.Text=__main_table1.GetCell("goroh_darmani",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[3]??"");
+__main_label4.Text=__main_table1.GetCell("name_farsi",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[4]??"");
+__main_label5.Text=__main_table1.GetCell("shekl_daroei",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[5]??"");
+__main_label6.Text=__main_table1.GetCell("masraf_hamelegi",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[6]??"");
+__main_label7.Text=__main_table1.GetCell("mavared_masraf",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[7]??"");
+__main_label8.Text=__main_table1.GetCell("mizan_masraf",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[8]??"");
+__main_label9.Text=__main_table1.GetCell("mavared_mane",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[9]??"");
+__main_label10.Text=__main_table1.GetCell("avarez_janebi",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[10]??"");
+__main_label11.Text=__main_table1.GetCell("tavajohat",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[11]??"");
+__main_label12.Text=__main_table1.GetCell("amozesh",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[12]??"");
+__main_label13.Text=__main_table1.GetCell("description",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[13]??"");
+__main_label14.Text=__main_table1.GetCell("sharayet_negah",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[14]??"");
+__main_label15.Text=__main_table1.GetCell("nokte",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[15]??"");
 ((System.Windows.Forms.Control)__main_frmdata).Text="PAGE 1";
 // Page 1 is shown only after both pages are filled, so page 2 is already current when its menu is
 // used.
