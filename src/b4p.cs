@@ -246,21 +246,21 @@ return "";
 /// </summary>
 private string __main_justifyright(){
 try{
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label1"),(int)(double)__main_flb.alRight);
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label2"),(int)(double)__main_flb.alRight);
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label3"),(int)(double)__main_flb.alRight);
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label4"),(int)(double)__main_flb.alRight);
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label5"),(int)(double)__main_flb.alRight);
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label6"),(int)(double)__main_flb.alRight);
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label7"),(int)(double)__main_flb.alRight);
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label8"),(int)(double)__main_flb.alRight);
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label9"),(int)(double)__main_flb.alRight);
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label10"),(int)(double)__main_flb.alRight);
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label11"),(int)(double)__main_flb.alRight);
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label12"),(int)(double)__main_flb.alRight);
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label13"),(int)(double)__main_flb.alRight);
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label14"),(int)(double)__main_flb.alRight);
-__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label15"),(int)(double)__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label1"),__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label2"),__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label3"),__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label4"),__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label5"),__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label6"),__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label7"),__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label8"),__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label9"),__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label10"),__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label11"),__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label12"),__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label13"),__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label14"),__main_flb.alRight);
+__main_flb.TextAlignment((System.Windows.Forms.Control)CEnhancedObject.GetControlStringOrRef("main","label15"),__main_flb.alRight);
 return "";
 }catch(Exception __err__){
 ShowError(__err__,"__main_justifyright");
