@@ -48,7 +48,7 @@ cPPC="false";
 var__main_args=args;
 initialize();
 _globals();__main_app_start();
-if(shownForm!=null)System.Windows.Forms.Application.Run((System.Windows.Forms.Form)shownForm);
+if(shownForm!=null)System.Windows.Forms.Application.Run(shownForm);
 }catch(Exception exc){System.Windows.Forms.MessageBox.Show("Error loading program.\n"+exc.Message,"Basic4ppc",MessageBoxButtons.OK,MessageBoxIcon.Error,MessageBoxDefaultButton.Button1);}
 }
 
@@ -217,7 +217,7 @@ __main_label12.Text=__main_table1.GetCell("amozesh",(int)(double.Parse(var__main
 __main_label13.Text=__main_table1.GetCell("description",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[13]??"");
 __main_label14.Text=__main_table1.GetCell("sharayet_negah",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[14]??"");
 __main_label15.Text=__main_table1.GetCell("nokte",(int)(double.Parse(var__main_row==""?"0":var__main_row,cul)),true)+(((string[])var__main_gemfields)[15]??"");
-((System.Windows.Forms.Control)__main_frmdata).Text="PAGE 1";
+__main_frmdata.Text="PAGE 1";
 // Page 1 is shown only after both pages are filled, so page 2 is already current when its menu is
 // used.
 __main_frmdata.show();
@@ -232,7 +232,7 @@ return "";
 /// </summary>
 private string __main_mnup1_click(){
 try{
-((System.Windows.Forms.Control)__main_frmdata).Text="PAGE 1";
+__main_frmdata.Text="PAGE 1";
 __main_frmdata.show();
 return "";
 }catch(Exception __err__){
@@ -386,7 +386,7 @@ return "";
 }
 private string __main_mnup2_click(){
 try{
-((System.Windows.Forms.Control)__main_frmdata2).Text="PAGE 2";
+__main_frmdata2.Text="PAGE 2";
 __main_frmdata2.show();
 return "";
 }catch(Exception __err__){
@@ -401,7 +401,7 @@ return "";
 /// </summary>
 private string __main_app_start(){
 try{
-((System.Windows.Forms.Control)__main_imgsplash).Visible=bool.Parse("true".ToLower(cul));
+__main_imgsplash.Visible=true;
 if(htControls["__main_con"]!=null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_con"]);
 __main_con=new B4PSQL.Connection();htControls["__main_con"]=__main_con;
 CEnhancedObject.htShemotAzamim[__main_con]="__main_con";
@@ -417,14 +417,14 @@ __main_flb=new FormLib.FormLib((System.Windows.Forms.Form)CEnhancedObject.GetCon
 CEnhancedObject.htShemotAzamim[__main_flb]="__main_flb";
 // Refresh paints the list form and its title before the load, which can take a while.
 __main_frmlist.show();
-((System.Windows.Forms.Control)__main_frmlist).Text="      Pocket Drugs";
-((System.Windows.Forms.Control)__main_frmlist).Refresh();
+__main_frmlist.Text="      Pocket Drugs";
+__main_frmlist.Refresh();
 // Tables load before the captions and the alignment pass. The splash is hidden only after all
 // three have run.
 __main_loadtables();
 __main_read_titles_file();
 __main_justifyright();
-((System.Windows.Forms.Control)__main_imgsplash).Visible=bool.Parse("false".ToLower(cul));
+__main_imgsplash.Visible=false;
 return "";
 }catch(Exception __err__){
 ShowError(__err__,"__main_app_start");
