@@ -219,7 +219,9 @@ public class ProgramTests
 			Assert.True(pausedWhileOpen);
 			Assert.True(timer.Enabled);
 			Assert.False(app.quitFlag);
-			Pick(app,1,1);
+			// Called straight and not through Pick: a program that ends inside the DoEvents of Pick can
+			// leave Mono's message loop waiting for a quit message that never comes.
+			((Delegate)app.htSubs["__main_table1_selectionchanged"]).DynamicInvoke("name_tejary","1");
 			Assert.True(app.quitFlag);
 			Assert.True(app.mainForm.IsDisposed);
 		});
